@@ -1,0 +1,105 @@
+using UnityEngine;
+
+/// <summary>
+/// A tap tilts this object to -90 degrees over two seconds, then sets thing2Ani's stage and unlocks
+/// the next step.
+/// </summary>
+public class VoiNuoc : MonoBehaviour {
+
+	public AudioClip sound;
+	public GameObject thing2active;
+	public GameObject endThingActive;
+	public Animator thing2Ani;
+	public int nextAniStage=0;
+	public GameObject myHint;
+	public GameObject nextHint;
+	public GameObject nextObject;
+	public GameObject changePosThing;
+
+	public Transform posVision;
+	public Transform posInvision;
+	private bool isDone;
+
+	public bool destroyOntime=true;
+	public float time2Del=1;
+
+	public bool onetimeUse=true;
+	// Use this for initialization
+	void Start () {
+		// The next step stays locked until this one finishes: its hint hidden, its collider off.
+		if(nextHint!=null){
+			nextHint.SetActive(false);
+		}
+		if(nextObject!=null){
+			nextObject.collider2D.enabled=false;
+		}
+		if(changePosThing!=null){
+			// changePosThing waits at posInvision until delThing slides it to posVision.
+			changePosThing.transform.position=posInvision.position;
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void OnMouseDown(){
+		// With onetimeUse only the first tap acts; otherwise each tap replays the sound and
+		// rotation.
+		if(onetimeUse){
+			if(!isDone){
+				isDone=true;
+			}
+			else{
+				return;
+			}}
+		if(myHint!=null){
+			myHint.SetActive(false);
+		}
+
+		AudioSource.PlayClipAtPoint(sound,transform.position);
+		iTween.RotateTo(gameObject,iTween.Hash("rotation",new Vector3(0,0,-90),"time",2,"oncomplete","onC","oncompletetarget",gameObject));
+		if(thing2active!=null)
+			thing2active.SetActive(true);
+	}
+
+	/// <summary>
+	/// Called by iTween when the rotation completes. With destroyOntime the next step unlocks only
+	/// after time2Del seconds; otherwise at once, and thing2active stays shown.
+	/// </summary>
+	void onC(){
+		if(destroyOntime)
+			Invoke("delThing",time2Del);
+		else{
+			if(nextHint!=null){
+			nextHint.SetActive(true);
+			}
+			if(nextObject!=null){
+				nextObject.collider2D.enabled=true;
+			}
+		}
+		thing2Ani.SetInteger("stage",nextAniStage);
+		if(endThingActive!=null)
+			endThingActive.SetActive(true);
+	}
+
+	/// <summary>
+	/// Hides thing2active, unlocks the next hint and object and brings changePosThing into view.
+	/// </summary>
+	void delThing(){
+		if(thing2active!=null)
+			thing2active.SetActive(false);
+		if(nextHint!=null){
+			nextHint.SetActive(true);
+		}
+		if(nextObject!=null){
+			nextObject.collider2D.enabled=true;
+		}
+		if(changePosThing!=null){
+			iTween.MoveTo(changePosThing,posVision.position,2);
+		}
+	}
+
+
+}
