@@ -62,7 +62,7 @@ public class MoveEffect : MonoBehaviour {
 	/// iTween calls this by name through "oncomplete".
 	/// </summary>
 	void onC(){
-		Drag d = GetComponent<Drag>();
+		SuperDrag d = GetComponent<SuperDrag>();
 		if(d!=null){
 			d.setStartPoint(this.transform.localPosition);
 		}
