@@ -101,7 +101,7 @@ public class BathTests : Host {
 	[Fact]
 	public void Soaping_RubbingTheBodySpawnsBubblesOnItAndRemovesTheSambo(){
 		GameObject body = Body();
-		GameObject bubble = Engine.Prefab(new GameObject("bubble"));
+		GameObject bubble = Prefab("bubble");
 		bubble.AddComponent<Collider2D>();
 		bubble.AddComponent<XaPhongCheckIn>();
 		GameObject sponge = Obj("sponge", 0.5f, 0);
@@ -250,7 +250,7 @@ public class BathTests : Host {
 		GameObject g = Obj("shower head", 2, 2);
 		SpriteRenderer sr = g.AddComponent<SpriteRenderer>();
 		WaterDrop w = g.AddComponent<WaterDrop>();
-		w._thing = Engine.Prefab(new GameObject("drop"));
+		w._thing = Prefab("drop");
 		w.SoundWater = new AudioClip();
 		w.timeToMakeThing = 1;
 		w.MaybeHave = 1;

@@ -46,7 +46,7 @@ public class PlayTests : Host {
 	}
 
 	static void Click(ButtonMusic b){
-		b.gameObject.SendMessage("OnMouseDown");
+		Tap(b.gameObject);
 		b.gameObject.SendMessage("OnMouseUp");
 	}
 
@@ -184,7 +184,7 @@ public class PlayTests : Host {
 		g.AddComponent<SuperDrag>();
 		Engine.Step();
 		Input.mousePosition = V(1, 1);
-		g.SendMessage("OnMouseDown");
+		Tap(g);
 		Input.mousePosition = V(3, 1);
 		g.SendMessage("OnMouseDrag");
 		Near(V(2, 0), g.transform.position);
@@ -228,7 +228,7 @@ public class PlayTests : Host {
 
 	static void Drag(GameObject g, Vector3 to){
 		Input.mousePosition = g.transform.position;
-		g.SendMessage("OnMouseDown");
+		Tap(g);
 		Input.mousePosition = to;
 		g.SendMessage("OnMouseDrag");
 	}
