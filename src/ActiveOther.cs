@@ -23,7 +23,7 @@ public class ActiveOther : MonoBehaviour {
 	void Start () {
 		if(myMode==ACTIVEMODE.ACTIVE){
 			// Only ACTIVE mode records correctPos. The target starts 5 units along +x and hidden,
-			// so doActive can fly it back. In DISACTIVE mode correctPos stays (0,0,0).
+			// so doActive can fly it back. DISACTIVE mode leaves the target where it stands.
 			correctPos=thing2control.transform.position;
 			//fly to left
 			thing2control.transform.position=correctPos+new Vector3(5,0,0);
@@ -87,10 +87,12 @@ public class ActiveOther : MonoBehaviour {
 		}
 		
 		
-		if(useFlyEffect){
-			iTween.MoveTo(thing2control,correctPos,1.0f);		
-		}else{
-			thing2control.transform.position=correctPos;	
+		if(myMode==ACTIVEMODE.ACTIVE){
+			if(useFlyEffect){
+				iTween.MoveTo(thing2control,correctPos,1.0f);		
+			}else{
+				thing2control.transform.position=correctPos;	
+			}
 		}
 		
 		

@@ -99,6 +99,7 @@ public class MyAdsManager : MonoBehaviour {
 			// If no interstitial has finished loading, the call is dropped, not queued.
 			if(interstitial.IsLoaded()){
 				interstitial.Show();	
+				numAdsShow++;
 			}
 			return;
 		}
@@ -108,6 +109,7 @@ public class MyAdsManager : MonoBehaviour {
     {
 		// A closed interstitial is not shown again, so a fresh one is built and loaded. The
 		// handler is attached to the new object because the old subscription stays on the old one.
+		interstitial.Destroy();
 		interstitial = new InterstitialAd(INTERSTITITALID);
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);

@@ -78,7 +78,7 @@ public class SuperDrag : MonoBehaviour {
 	public void SelfD(){
 		onMove = false;
 		onGoal = false;
-		this.transform.position = thingStartPosition;
+		this.transform.localPosition = thingStartPosition;
 	}
 
 	void OnMouseDown(){

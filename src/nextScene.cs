@@ -17,7 +17,7 @@ public class nextScene : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		if (nameLever != null && autoPlay) {
+		if (!string.IsNullOrEmpty (nameLever) && autoPlay) {
 			if (soundOnClick != null) {
 				AudioSource.PlayClipAtPoint (soundOnClick, this.transform.position);
 			}
@@ -32,7 +32,7 @@ public class nextScene : MonoBehaviour
 	
 	void OnMouseDown ()
 	{
-		if (nameLever != null) {
+		if (!string.IsNullOrEmpty (nameLever)) {
 			if (soundOnClick != null) {
 				AudioSource.PlayClipAtPoint (soundOnClick, this.transform.position);
 			}

@@ -36,6 +36,7 @@ namespace GoogleMobileAds.Api {
 		public void LoadAd(AdRequest request){ loaded = true; }
 		public bool IsLoaded(){ return loaded; }
 		public void Show(){ shown = true; }
+		public void Destroy(){ loaded = false; }
 
 		public void Close(){
 			shown = false;

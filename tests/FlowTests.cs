@@ -32,6 +32,7 @@ public class FlowTests : Host {
 		delayed.delayTime = 1;
 		Engine.Step();
 		Assert.False(onStart.thing2control.activeSelf);
+		Near(V(3, 0), onStart.thing2control.transform.position);
 		Assert.True(noChild.thing2control.activeSelf && onDestroy.thing2control.activeSelf);
 		Destroy(kid);
 		Destroy(onDestroy.gameObject);
@@ -42,11 +43,15 @@ public class FlowTests : Host {
 		Assert.True(delayed.thing2control.activeSelf);
 		Run(1);
 		Assert.False(delayed.thing2control.activeSelf);
+		ActiveOther noTarget = Obj("switch").AddComponent<ActiveOther>();
+		noTarget.ActiveOnClick = true;
+		Engine.Step();
+		Tap(noTarget.gameObject);
 	}
 
 	static ActiveOther Switch(){
 		ActiveOther a = Obj("switch").AddComponent<ActiveOther>();
-		a.thing2control = Obj("thing");
+		a.thing2control = Obj("thing", 3, 0);
 		return a;
 	}
 

@@ -178,10 +178,10 @@ public class PlayTests : Host {
 	}
 
 	[Fact]
-	public void SuperDrag_FollowsThePointerWithTheGrabOffsetAndGlidesBackWhenReleased(){
-		GameObject g = Obj("item");
+	public void SuperDrag_FollowsThePointerWithTheGrabOffsetAndGlidesBackWhenReleasedOrAtOnceOnSelfD(){
+		GameObject g = Obj("item", 0, 0, Obj("shelf", 4, 0));
 		Collider2D col = g.AddComponent<Collider2D>();
-		g.AddComponent<SuperDrag>();
+		SuperDrag d = g.AddComponent<SuperDrag>();
 		Engine.Step();
 		Input.mousePosition = V(1, 1);
 		Tap(g);
@@ -195,6 +195,9 @@ public class PlayTests : Host {
 		Run(0.2f);
 		Near(V(0, 0), g.transform.position);
 		Assert.True(col.enabled);
+		g.SendMessage("OnMouseDrag");
+		d.SelfD();
+		Near(V(0, 0), g.transform.position);
 	}
 
 	[Fact]
