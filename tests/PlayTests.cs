@@ -195,7 +195,7 @@ public class PlayTests : Host {
 		Run(0.2f);
 		Near(V(0, 0), g.transform.position);
 		Assert.True(col.enabled);
-		g.SendMessage("OnMouseDrag");
+		Drag(g, V(2, 0));
 		d.SelfD();
 		Near(V(0, 0), g.transform.position);
 	}
