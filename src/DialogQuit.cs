@@ -68,10 +68,8 @@ public class DialogQuit :  MonoBehaviour {
             yes2.SetActive(false);
             img1.SetActive(true);
             img2.SetActive(true);
-            AppInAppAdsZoneB gg = (AppInAppAdsZoneB) img1.GetComponent(typeof(AppInAppAdsZoneB));
-            gg.ShowAds();
-            AppInAppAdsZoneB ee = (AppInAppAdsZoneB)img2.GetComponent(typeof(AppInAppAdsZoneB));
-            ee.ShowAds();
+            img1.GetComponent<AppInAppAdsZoneB>().ShowAds();
+            img2.GetComponent<AppInAppAdsZoneB>().ShowAds();
         }
         else
         {
@@ -87,13 +85,11 @@ public class DialogQuit :  MonoBehaviour {
             // deactivated below.
             if (img1.activeSelf)
             {
-                AppInAppAdsZoneB ff = (AppInAppAdsZoneB)img1.GetComponent(typeof(AppInAppAdsZoneB));
-                ff.disableShit();
+                img1.GetComponent<AppInAppAdsZoneB>().disableShit();
             }
             if (img2.activeSelf)
             {
-                AppInAppAdsZoneB aa = (AppInAppAdsZoneB)img2.GetComponent(typeof(AppInAppAdsZoneB));
-                aa.disableShit();
+                img2.GetComponent<AppInAppAdsZoneB>().disableShit();
             }
             img1.SetActive(false);
             img2.SetActive(false);
