@@ -54,11 +54,11 @@ public class BabySoundManager : MonoBehaviour {
 		
 		// A repeated call returns here, so the running loop is not restarted. The other Play call
 		// can still switch sets.
-		if(stage==SOUNDSTAGE.SAD){
+		if(stage==SOUNDSTAGE.HAPPY){
 			return;
 		}
 	
-		stage=SOUNDSTAGE.SAD;
+		stage=SOUNDSTAGE.HAPPY;
 		// -1 makes the next Update pick a clip at once.
 		tempTime=-1;
 		tempSounds=new List<AudioClip>(happySounds);
@@ -72,11 +72,11 @@ public class BabySoundManager : MonoBehaviour {
 			return;
 		}
 		
-		if(stage==SOUNDSTAGE.HAPPY){
+		if(stage==SOUNDSTAGE.SAD){
 			return;
 		}
 		
-		stage=SOUNDSTAGE.HAPPY;
+		stage=SOUNDSTAGE.SAD;
 		tempTime=-1;
 		tempSounds=new List<AudioClip>(sadSounds);
 		Debug.Log("Baby:play sound sad");
