@@ -7,13 +7,13 @@ public class BabySoundManager : MonoBehaviour {
 	
 	public AudioClip[] happySounds,sadSounds;
 	
-	int waitTime=500,tempTime=0;
+	int waitTime=500,framesLeft=0;
 	
-	private List<AudioClip> tempSounds;
+	private List<AudioClip> currentSounds;
 	private SOUNDSTAGE stage=SOUNDSTAGE.NON;
 	
 	void Start () {
-		tempTime=waitTime;
+		framesLeft=waitTime;
 	}
 	
 	void Update () {
@@ -27,20 +27,20 @@ public class BabySoundManager : MonoBehaviour {
 			return;
 		}
 		
-		if(tempSounds==null){
+		if(currentSounds==null){
 			return;
 		}
 		
 		// Counts frames, not seconds. After a clip starts, the next one comes 501 frames later
 		// (500 down to -1).
-		tempTime--;
-		if(tempTime<0){
+		framesLeft--;
+		if(framesLeft<0){
 		
 			audio.Stop();
 			// The chosen array needs at least one clip.
-			audio.clip=tempSounds[Random.Range(0,tempSounds.Count)];
+			audio.clip=currentSounds[Random.Range(0,currentSounds.Count)];
 			audio.Play();
-			tempTime=waitTime;
+			framesLeft=waitTime;
 		}
 		
 		
@@ -60,8 +60,8 @@ public class BabySoundManager : MonoBehaviour {
 	
 		stage=SOUNDSTAGE.HAPPY;
 		// -1 makes the next Update pick a clip at once.
-		tempTime=-1;
-		tempSounds=new List<AudioClip>(happySounds);
+		framesLeft=-1;
+		currentSounds=new List<AudioClip>(happySounds);
 		Debug.Log("Baby:play sound happy");
 	
 	}
@@ -77,8 +77,8 @@ public class BabySoundManager : MonoBehaviour {
 		}
 		
 		stage=SOUNDSTAGE.SAD;
-		tempTime=-1;
-		tempSounds=new List<AudioClip>(sadSounds);
+		framesLeft=-1;
+		currentSounds=new List<AudioClip>(sadSounds);
 		Debug.Log("Baby:play sound sad");
 	}
 	
