@@ -9,19 +9,18 @@ public class DressUpManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		srs=new List<SpriteRenderer>();
-		List<Sprite> temp=new List<Sprite>(sprites);
+		List<Sprite> freeSprites=new List<Sprite>(sprites);
 
 		// Removing each pick from the pool keeps sprites distinct; needs at least as many sprites
 		// as dressups.
 		foreach(DressUpSelect d in dressups){
-			int num=Random.Range(0,temp.Count);
-			d.GetComponent<SpriteRenderer>().sprite=temp[num];
-			temp.RemoveAt(num);
+			int num=Random.Range(0,freeSprites.Count);
+			d.GetComponent<SpriteRenderer>().sprite=freeSprites[num];
+			freeSprites.RemoveAt(num);
 		}
 
 		// One select, chosen at random, is marked as the winner.
-		DressUpSelect dslect=dressups[Random.Range(0,dressups.Length)];
-		dslect.win=true;
+		dressups[Random.Range(0,dressups.Length)].win=true;
 	}
 	
 	// Update is called once per frame

@@ -22,10 +22,8 @@ public class catMongTay : MonoBehaviour {
 			// one-second drop.
 			other.tag="Untagged";
 			other.GetComponent<SpriteRenderer>().sprite=newS;
-			Vector3 temp=other.transform.position;
-			temp += new Vector3(0,-2,0); 
 			// Drops 2 units over one second and is destroyed as the move ends.
-			iTween.MoveTo(other.gameObject,iTween.Hash("position",temp,"time",1));
+			iTween.MoveTo(other.gameObject,iTween.Hash("position",other.transform.position+new Vector3(0,-2,0),"time",1));
 			Destroy(other.gameObject,1);
 		}
 	}
