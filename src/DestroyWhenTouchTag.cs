@@ -24,13 +24,13 @@ public class DestroyWhenTouchTag : MonoBehaviour {
 			// calls; holding still does nothing.
 			if(Vector3.Distance(other.transform.position,prePos) > 0.1f){
 				Debug.Log("Im OKE");
-				UpdateMi();
+				FadeOut();
 			}
 			prePos=other.transform.position;
 		}
 	}
 
-	void UpdateMi(){
+	void FadeOut(){
 		Color temp=sr.color;
 		// From full opacity, 41 moving steps of 0.02 drop alpha below 0.2 and destroy this.
 		temp.a-=0.02f;

@@ -6,11 +6,11 @@ public class Hand1 : MonoBehaviour {
 	public GameObject miniGame;
 	private bool done=false;
 	private bool end=false;
-	private Vector3 startPo;
+	private Vector3 startPos;
 	public GameObject effect;
 	// Use this for initialization
 	void Start () {
-		startPo=transform.localPosition;
+		startPos=transform.localPosition;
 	}
 	
 	// Update is called once per frame
@@ -19,8 +19,8 @@ public class Hand1 : MonoBehaviour {
 		// position.
 		if(!done && transform.childCount==0){
 			done=true;
-			iTween.MoveTo(gameObject,iTween.Hash("position",startPo+new Vector3(5,0,0),"time",1.5f));
-			iTween.MoveTo(Hand2,iTween.Hash("position",startPo,"time",1.5f));
+			iTween.MoveTo(gameObject,iTween.Hash("position",startPos+new Vector3(5,0,0),"time",1.5f));
+			iTween.MoveTo(Hand2,iTween.Hash("position",startPos,"time",1.5f));
 		}
 
 

@@ -26,8 +26,8 @@ public class SamboChecker : MonoBehaviour {
 	/// Done once every listed renderer is disabled.
 	/// </summary>
 	bool checkDone(){
-		foreach (SpriteRenderer go in srs) {
-			if(go.enabled)
+		foreach (SpriteRenderer sr in srs) {
+			if(sr.enabled)
 				return false;
 		}
 		return true;

@@ -3,7 +3,7 @@ using UnityEngine;
 public class ToyTouch : MonoBehaviour {
 	public Transform onTargetPos;
 	public Animator baby;
-	private GameObject[] things;
+	private GameObject[] buttons;
 	private Animator toyAni;
 
 	// Use this for initialization
@@ -13,7 +13,7 @@ public class ToyTouch : MonoBehaviour {
 		toyAni.enabled=false;
 		toyAni.speed=0;
 		// Buttons are gathered once here; buttons created later are not blocked.
-		things=GameObject.FindGameObjectsWithTag("GameButton");
+		buttons=GameObject.FindGameObjectsWithTag("GameButton");
 	}
 	
 	// Update is called once per frame
@@ -34,7 +34,7 @@ public class ToyTouch : MonoBehaviour {
 
 		// Blocks the tagged buttons for the five seconds the toy plays; null checks skip buttons
 		// destroyed meanwhile.
-		foreach(GameObject g in things){
+		foreach(GameObject g in buttons){
 			if(g!=null)
 			g.collider2D.enabled=false;
 		}
@@ -48,7 +48,7 @@ public class ToyTouch : MonoBehaviour {
 			audio.Stop();
 		}
 
-		foreach(GameObject g in things){
+		foreach(GameObject g in buttons){
 			if(g!=null)
 				g.collider2D.enabled=true;
 		}

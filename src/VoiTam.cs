@@ -15,8 +15,8 @@ public class VoiTam : MonoBehaviour {
 	// Use this for initialization
 	void Awake(){
 		isActive=false;
-		foreach(var a in waterDrops){
-			a.SetActive (false);
+		foreach(var drop in waterDrops){
+			drop.SetActive (false);
 		}
 		WaterEffect.SetActive(false);
 		WaterCol.SetActive(false);
@@ -30,8 +30,8 @@ public class VoiTam : MonoBehaviour {
 		// The active waterDrops mark completion, so the move-out starts only on the first frame
 		// checkDone holds.
 		if(isActive && checkDone() && !waterDrops[0].activeSelf){
-			foreach(var a in waterDrops){
-				a.SetActive (true);
+			foreach(var drop in waterDrops){
+				drop.SetActive (true);
 			}
 			iTween.MoveTo(transform.parent.gameObject,invisionPos.position,2);
 			iTween.MoveTo(nextObject,visionPos.position,2);

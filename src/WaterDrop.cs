@@ -30,9 +30,9 @@ public class WaterDrop : MonoBehaviour {
 		// MaybeHave of zero or one always spawns; a hidden or inactive object spawns nothing.
 		if (Random.Range (0 , MaybeHave) == 0 && transform.renderer.enabled && this.gameObject.activeSelf) {
 			// Each axis is offset up to 0.2 units, so drops don't stack exactly.
-			Vector3 RandomNum = new Vector3(Random.Range(-0.2f,0.2f),Random.Range(-0.2f,0.2f),0);
+			Vector3 offset = new Vector3(Random.Range(-0.2f,0.2f),Random.Range(-0.2f,0.2f),0);
 			//生产碎片
-			GameObject thing1 = (GameObject)Instantiate(_thing, transform.position+RandomNum, _thing.transform.rotation);
+			GameObject drop = (GameObject)Instantiate(_thing, transform.position+offset, _thing.transform.rotation);
 			
 			//有水滴声
 			if(SoundWater != null)
@@ -42,7 +42,7 @@ public class WaterDrop : MonoBehaviour {
 
 
 			//将碎片和生产对象绑定
-			thing1.transform.parent = transform;
+			drop.transform.parent = transform;
 		}
 		}
 }
