@@ -78,21 +78,17 @@ public class ActiveOther : MonoBehaviour {
 		Debug.Log("active "+thing2control);
 		if(myMode==ACTIVEMODE.ACTIVE){
 			thing2control.SetActive(true);	
+			if(useFlyEffect){
+				iTween.MoveTo(thing2control,correctPos,1.0f);		
+			}else{
+				thing2control.transform.position=correctPos;	
+			}
 		}
 		if(myMode==ACTIVEMODE.DISACTIVE){
 			if(thing2control!=null){
 				thing2control.SetActive(false);	
 			}
 			
-		}
-		
-		
-		if(myMode==ACTIVEMODE.ACTIVE){
-			if(useFlyEffect){
-				iTween.MoveTo(thing2control,correctPos,1.0f);		
-			}else{
-				thing2control.transform.position=correctPos;	
-			}
 		}
 		
 		
